@@ -1,0 +1,18 @@
+namespace ST5600PCapp
+{
+	/// <summary>
+	/// Every member here only returns false; a transport type overrides the operations it supports.
+	/// </summary>
+	public class Communication
+	{
+		public string RcvMsg = "";
+		public byte[] BinDataPoint;
+
+		public virtual bool Connect(string val1, string Val2) { return false; }
+		public virtual bool Disconnect() { return false; }
+		public virtual bool SendMsg(string val1) { return false; }
+		public virtual bool ReceiveMsg(long val1, bool NoTIMEOUT) { return false; }
+		public virtual bool SendQueryMsg(string val1, long Val2, bool NoTIMEOUT = false) { return false; }
+		public virtual bool RecieveBinMsg(long Val2) { return false; }
+	}
+}
