@@ -1,0 +1,90 @@
+// Stand-in for the tester itself, a device this machine lacks. It listens on a loopback TCP port and
+// answers the commands that the program sends, one connection at a time, until it is stopped.
+// Commands end with CR LF; replies are one line ending CR LF.
+//
+// Usage: mono InstrumentStub.exe PORT [--idn TEXT]
+//   PORT 0 takes a free port. The port is printed first, then "connected" and "disconnected" as
+//   links come and go.
+//   --idn   the reply to *IDN? (default: an identity that the program accepts)
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+
+namespace InstrumentStub
+{
+	internal static class Program
+	{
+		private static int Main(string[] args)
+		{
+			Instrument instrument = new Instrument();
+			for (int i = 1; i + 1 < args.Length; i += 2)
+			{
+				switch (args[i])
+				{
+				case "--idn":
+					instrument.Identity = args[i + 1];
+					break;
+				default:
+					Console.Error.WriteLine("unknown option " + args[i]);
+					return 2;
+				}
+			}
+			TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
+			listener.Start();
+			Console.WriteLine("listening on " + ((IPEndPoint)listener.LocalEndpoint).Port);
+			while (true)
+			{
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					Console.WriteLine("connected");
+					Serve(client.GetStream(), instrument);
+					Console.WriteLine("disconnected");
+				}
+			}
+		}
+
+		private static void Serve(NetworkStream stream, Instrument instrument)
+		{
+			StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+			try
+			{
+				string line;
+				while ((line = reader.ReadLine()) != null)
+				{
+					byte[] reply = instrument.Answer(line.Trim());
+					if (reply != null)
+					{
+						stream.Write(reply, 0, reply.Length);
+					}
+				}
+			}
+			catch (IOException)
+			{
+			}
+		}
+	}
+
+	internal class Instrument
+	{
+		public string Identity = "BRILAVEL,ST5680,00000001,1.00";
+
+		/// <summary>
+		/// The reply to one command, or null for a command that has none.
+		/// </summary>
+		public byte[] Answer(string command)
+		{
+			if (command.Equals("*IDN?", StringComparison.OrdinalIgnoreCase))
+			{
+				return Line(Identity);
+			}
+			return null;
+		}
+
+		private static byte[] Line(string text)
+		{
+			return Encoding.ASCII.GetBytes(text + "\r\n");
+		}
+	}
+}
