@@ -226,7 +226,7 @@ namespace ST5600PCapp
 				Menu_System_Language_Chinese.Checked = true;
 				break;
 			}
-			// Setting SelectedIndex raises TextChanged, so the WaveNum, Thinning and ThinType
+			// Setting SelectedIndex raises SelectedIndexChanged, so the WaveNum, Thinning and ThinType
 			// enabled states follow the restored values. A stored index outside a combo's item
 			// range throws.
 			Command_Cbx_WaveType.SelectedIndex = Properties.Settings.Default.WaveType;
