@@ -2,10 +2,14 @@
 // answers the commands that the program sends, one connection at a time, until it is stopped.
 // Commands end with CR LF; replies are one line ending CR LF.
 //
-// Usage: mono InstrumentStub.exe PORT [--idn TEXT]
+// Usage: mono InstrumentStub.exe PORT [--idn TEXT] [--length N] [--speed NORMAL|FAST|FAST2]
+//                                     [--modes W,IR,BDV]
 //   PORT 0 takes a free port. The port is printed first, then "connected" and "disconnected" as
 //   links come and go.
-//   --idn   the reply to *IDN? (default: an identity that the program accepts)
+//   --idn     the reply to *IDN? (default: an identity that the program accepts)
+//   --length  the waveform length setting; the sampling interval is 4 * N us (default 1)
+//   --speed   the trend measuring speed: NORMAL 100 ms, FAST 20 ms, FAST2 10 ms (default NORMAL)
+//   --modes   the test modes this model has (default all three); :MODE ignores the others
 using System;
 using System.IO;
 using System.Net;
@@ -25,6 +29,15 @@ namespace InstrumentStub
 				{
 				case "--idn":
 					instrument.Identity = args[i + 1];
+					break;
+				case "--length":
+					instrument.Length = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+					break;
+				case "--speed":
+					instrument.Speed = args[i + 1];
+					break;
+				case "--modes":
+					instrument.Modes = args[i + 1].Split(',');
 					break;
 				default:
 					Console.Error.WriteLine("unknown option " + args[i]);
@@ -63,28 +76,6 @@ namespace InstrumentStub
 			catch (IOException)
 			{
 			}
-		}
-	}
-
-	internal class Instrument
-	{
-		public string Identity = "BRILAVEL,ST5680,00000001,1.00";
-
-		/// <summary>
-		/// The reply to one command, or null for a command that has none.
-		/// </summary>
-		public byte[] Answer(string command)
-		{
-			if (command.Equals("*IDN?", StringComparison.OrdinalIgnoreCase))
-			{
-				return Line(Identity);
-			}
-			return null;
-		}
-
-		private static byte[] Line(string text)
-		{
-			return Encoding.ASCII.GetBytes(text + "\r\n");
 		}
 	}
 }
