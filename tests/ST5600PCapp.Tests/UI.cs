@@ -19,12 +19,19 @@ namespace ST5600PCapp.Tests
 
 		public static T Get<T>(object owner, string name)
 		{
-			FieldInfo field = owner.GetType().GetField(name, Any);
-			if (field != null)
+			for (Type type = owner.GetType(); ; type = type.BaseType)
 			{
-				return (T)field.GetValue(owner);
+				FieldInfo field = type.GetField(name, Any);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+				PropertyInfo property = type.GetProperty(name, Any);
+				if (property != null)
+				{
+					return (T)property.GetValue(owner);
+				}
 			}
-			return (T)owner.GetType().GetProperty(name, Any).GetValue(owner);
 		}
 
 		public static void Call(object owner, string name, params object[] args)
