@@ -67,7 +67,8 @@ namespace ST5600PCapp.Tests
 		public void WaveformOfOneQuantityIsSavedAsCsv()
 		{
 			// W waveform, current, waveform 1, thinned to 1 ms by maximum.
-			Assert.Equal(new[] { Properties.Resources.Msg_Success }, Press("", "Command_Btn_Convert", "wave.csv", 0, 1, 0, 1, 0));
+			List<string> messages = Press("", "Command_Btn_Convert", "wave.csv", 0, 1, 0, 1, 0);
+			Assert.Equal(new[] { Properties.Resources.Msg_Success }, messages);
 			string[] lines = Lines("wave.csv");
 			Assert.Equal(new[] { "MODE,W", "", "SAMPLING,4,us", "WAVEFORM,20", ",CURRENT" }, lines.Take(5));
 			Assert.Equal(20, lines.Skip(5).Count(line => line.StartsWith(",") && float.TryParse(line.Substring(1), out _)));
@@ -77,7 +78,8 @@ namespace ST5600PCapp.Tests
 		[Fact]
 		public void AllQuantitiesOfIrTrendAreSavedInThreeColumns()
 		{
-			Assert.Equal(new[] { Properties.Resources.Msg_Success }, Press("--speed FAST", "Command_Btn_Convert", "trend.csv", 3, 3));
+			List<string> messages = Press("--speed FAST", "Command_Btn_Convert", "trend.csv", 3, 3);
+			Assert.Equal(new[] { Properties.Resources.Msg_Success }, messages);
 			string[] lines = Lines("trend.csv");
 			Assert.Equal(new[] { "MODE,IR", "", "MEAS SPEED,20,ms", "TREND,250", "VOLTAGE,CURRENT,RESISTANCE" }, lines.Take(5));
 			Assert.Equal(250, lines.Skip(5).Count(line => line.Split(',').Count(value => float.TryParse(value, out _)) == 3));
@@ -87,7 +89,8 @@ namespace ST5600PCapp.Tests
 		[Fact]
 		public void ScreenIsSavedAsAnImage()
 		{
-			Assert.Equal(new[] { Properties.Resources.Msg_Success }, Press("", "Screen_Btn_Save", "screen.png", 2));
+			List<string> messages = Press("", "Screen_Btn_Save", "screen.png", 2);
+			Assert.Equal(new[] { Properties.Resources.Msg_Success }, messages);
 			using (Image image = Image.FromFile(Path.Combine(folder, "screen.png")))
 			{
 				Assert.Equal(800, image.Width);
@@ -100,7 +103,8 @@ namespace ST5600PCapp.Tests
 		[InlineData("", 0, 0, 26, "Msg_NoBin")]
 		public void DownloadIsRefused(string options, int waveType, int dataType, int waveNum, string message)
 		{
-			Assert.Equal(new[] { Properties.Resources.ResourceManager.GetString(message) }, Press(options, "Command_Btn_Convert", "refused.csv", waveType, dataType, waveNum));
+			List<string> messages = Press(options, "Command_Btn_Convert", "refused.csv", waveType, dataType, waveNum);
+			Assert.Equal(new[] { Properties.Resources.ResourceManager.GetString(message) }, messages);
 		}
 
 		[Fact]

@@ -16,6 +16,7 @@ namespace ST5600PCapp.Tests
 			Thread.CurrentThread.CurrentCulture = culture;
 			Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
 			Properties.Settings.Default.Language = 2;
+			Properties.Settings.Default.Save();
 		}
 
 		[Fact]
