@@ -1,3 +1,5 @@
+// Part of the instrument stand-in (see Program.cs): the tester's command set and the simulated test
+// whose data it sends.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
