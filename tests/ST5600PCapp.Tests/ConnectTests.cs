@@ -130,6 +130,24 @@ namespace ST5600PCapp.Tests
 		}
 
 		[Fact]
+		public void ExitClosesTheLink()
+		{
+			using (Instrument instrument = new Instrument())
+			{
+				Settings.Interface = LAN;
+				Settings.LAN_IP = "127.0.0.1";
+				Settings.LAN_Port = instrument.Port.ToString();
+				using (Form_Main form = new Form_Main())
+				{
+					Assert.Empty(Connect(form));
+					UI.Click(form, "Menu_File_Exit");
+					Assert.False(form.Visible);
+				}
+				Assert.True(instrument.Printed("disconnected"));
+			}
+		}
+
+		[Fact]
 		public void InterfaceChoiceIsSavedOnClosingAndRestored()
 		{
 			Settings.Interface = USB;

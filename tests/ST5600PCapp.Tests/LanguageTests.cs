@@ -28,7 +28,7 @@ namespace ST5600PCapp.Tests
 				form.Show();
 				Assert.Equal(new[] { "새 언어는 프로그램을 다음에 시작할 때부터 사용됩니다." }, UI.Run(() => UI.Click(form, "Menu_System_Language_Korean")));
 				Assert.Equal("Command", UI.Get<GroupBox>(form, "Gbx_Command").Text);
-				form.Close();
+				UI.Click(form, "Menu_File_Exit");
 			}
 			Properties.Settings.Default.Reload();
 			using (Form_Main form = new Form_Main())
