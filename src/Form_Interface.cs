@@ -73,14 +73,14 @@ namespace ST5600PCapp
                 IF_Cbx_USB_Port.SelectedIndex = 0;
             }
 
-            // The USB list must be filled first. A serial port whose name appears inside a USB
-            // entry name is left out, so the same device is not offered under two interfaces.
+            // The USB list must be filled first. A serial port whose name appears in parentheses in
+            // a USB entry name is left out, so the same device is not offered under two interfaces.
             foreach (string s in SerialPort.GetPortNames())
             {
                 Skip = false;
                 foreach (object i in IF_Cbx_USB_Port.Items)
                 {
-					if (i.ToString().Contains(s))
+					if (i.ToString().Contains("(" + s + ")"))
 					{
 						Skip = true;
 						break;

@@ -37,25 +37,39 @@ namespace ST5600PCapp.Tests
 		[Fact]
 		public void InterfaceListsOnlyUsbEntitiesWithTheVendorId()
 		{
+			// A serial port whose name begins the name of a USB entry's port is still offered.
+			string serial = "/dev/ttyUSB71";
+			bool made = !File.Exists(serial);
+			if (made)
+			{
+				File.WriteAllText(serial, "");
+			}
 			string file = Path.GetTempFileName();
 			File.WriteAllLines(file, new[]
 			{
 				@"DeviceID=USB\VID_108F&PID_0001\0001;Name=Tester USB Port (COM3)",
-				@"DeviceID=USB\VID_1234&PID_0001\0002;Name=Other USB Port (COM4)"
+				@"DeviceID=USB\VID_108F&PID_0001\0002;Name=Tester USB Port (" + serial + "0)",
+				@"DeviceID=USB\VID_1234&PID_0001\0003;Name=Other USB Port (COM4)"
 			});
 			Environment.SetEnvironmentVariable("WMI_PNPENTITY_FILE", file);
-			string[] ports = null;
+			string[] ports = null, serialPorts = null;
 			using (Form_Main form = new Form_Main())
 			{
 				form.Show();
 				UI.Run(() => UI.Click(form, "Menu_File_Interface"), dialog =>
 				{
 					ports = UI.Get<ComboBox>(dialog, "IF_Cbx_USB_Port").Items.Cast<string>().ToArray();
+					serialPorts = UI.Get<ComboBox>(dialog, "IF_Cbx_RS_Port").Items.Cast<string>().ToArray();
 					dialog.Close();
 				});
 			}
 			Environment.SetEnvironmentVariable("WMI_PNPENTITY_FILE", null);
-			Assert.Equal(new[] { "Tester USB Port (COM3)" }, ports);
+			if (made)
+			{
+				File.Delete(serial);
+			}
+			Assert.Equal(new[] { "Tester USB Port (COM3)", "Tester USB Port (" + serial + "0)" }, ports);
+			Assert.Contains(serial, serialPorts);
 		}
 
 		[Fact]
