@@ -331,15 +331,15 @@ namespace ST5600PCapp
                 }
 
                 timer.Stop();
-                Success = true;
 
                 // The trailing terminator is consumed so the next read starts cleanly; after a CR,
-                // one more byte (the LF) is read. This happens only after Success is set.
+                // one more byte (the LF) is read. Success is set only once it has been read.
                 byteData = GpibDevice.ReadByteArray(1);
                 if (byteData[0] == 0x0D)
                 {
                     GpibDevice.ReadByteArray(1);
                 }
+                Success = true;
             }
             catch (Exception e)
             {

@@ -53,6 +53,7 @@ namespace ST5600PCapp
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                LANsocket.Close();
             }
             return Success;
         }
@@ -140,9 +141,7 @@ namespace ST5600PCapp
                     if (LANsocket.GetStream().DataAvailable)
                     {
                         n = LANsocket.GetStream().Read(rbyte, 0, rbyte.Length);
-                        // The whole 64 KB buffer is decoded and then cut to n characters; this
-                        // matches n bytes only while every character takes a single byte.
-                        s = System.Text.Encoding.Default.GetString(rbyte).Substring(0, n);
+                        s = System.Text.Encoding.Default.GetString(rbyte, 0, n);
                         s = s.Replace("\r", "");
 
                         if (s.IndexOf("\n") >= 0)
@@ -255,8 +254,9 @@ namespace ST5600PCapp
                 {
                     if (LANsocket.GetStream().DataAvailable)
                     {
-                        // Read can return without a byte even though DataAvailable was true, so
-                        // the header reads assume each requested byte is already buffered.
+                        // A Read waits for its bytes for timeout_ms at most; the length digits are
+                        // read until all have come, as Read can return fewer bytes than asked for.
+                        LANsocket.ReceiveTimeout = (int)timeout_ms;
                         LANsocket.GetStream().Read(rbyte, 0, 1);
                         if (Encoding.Default.GetString(rbyte).Substring(0, 1) != "#")
                         {
@@ -268,9 +268,8 @@ namespace ST5600PCapp
                         bin_length = Int32.Parse(Encoding.Default.GetString(rbyte).Substring(0, 1));
                         RcvMsg = RcvMsg + Encoding.Default.GetString(rbyte).Substring(0, 1);
 
-                        // Up to bin_length header digits are read into the 10-byte buffer;
                         // bin_length 0 makes Substring return empty and Parse throw.
-                        LANsocket.GetStream().Read(rbyte, 0, bin_length);
+                        rbyte = new System.IO.BinaryReader(LANsocket.GetStream()).ReadBytes(bin_length);
                         bin_size = Int32.Parse(Encoding.Default.GetString(rbyte).Substring(0, bin_length));
                         RcvMsg = RcvMsg + Encoding.Default.GetString(rbyte).Substring(0, bin_length);
 

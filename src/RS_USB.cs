@@ -246,16 +246,33 @@ namespace ST5600PCapp
                         }
                         RcvMsg = Encoding.Default.GetString(rbyte).Substring(0, 1);
 
-                        // These waits spin with no timeout; if the device stops sending in the
-                        // middle of the header, the call never returns.
-                        while (SerialPort.BytesToRead < 1) { }
+                        // These waits end with TIMEOUT when the device stops sending in the middle
+                        // of the header for timeout_ms.
+                        timer.Restart();
+                        while (SerialPort.BytesToRead < 1)
+                        {
+                            if (timer.ElapsedMilliseconds > timeout_ms)
+                            {
+                                RcvMsg = "TIMEOUT";
+                                MessageBox.Show(RcvMsg);
+                                return Success;
+                            }
+                        }
                         SerialPort.Read(rbyte, 0, 1);
                         // One ASCII digit giving how many length digits follow, e.g. "#3512" gives
                         // 3 digits and a length of 512 bytes.
                         bin_length = Int32.Parse(Encoding.Default.GetString(rbyte).Substring(0, 1));
                         RcvMsg = RcvMsg + Encoding.Default.GetString(rbyte).Substring(0, 1);
 
-                        while (SerialPort.BytesToRead < bin_length) { }
+                        while (SerialPort.BytesToRead < bin_length)
+                        {
+                            if (timer.ElapsedMilliseconds > timeout_ms)
+                            {
+                                RcvMsg = "TIMEOUT";
+                                MessageBox.Show(RcvMsg);
+                                return Success;
+                            }
+                        }
                         SerialPort.Read(rbyte, 0, bin_length);
                         // The length digits are read into the 10-byte buffer, so bin_length can be
                         // at most 9.

@@ -3,13 +3,15 @@
 // Commands end with CR LF; replies are one line ending CR LF.
 //
 // Usage: mono InstrumentStub.exe PORT [--idn TEXT] [--length N] [--speed NORMAL|FAST|FAST2]
-//                                     [--modes W,IR,BDV]
+//                                     [--modes W,IR,BDV] [--pause MS]
 //   PORT 0 takes a free port. The port is printed first, then "connected" and "disconnected" as
 //   links come and go.
 //   --idn     the reply to *IDN? (default: an identity that the program accepts)
 //   --length  the waveform length setting; the sampling interval is 4 * N us (default 1)
 //   --speed   the trend measuring speed: NORMAL 100 ms, FAST 20 ms, FAST2 10 ms (default NORMAL)
 //   --modes   the test modes this model has (default all three); :MODE ignores the others
+//   --pause   stop for MS milliseconds after the first two bytes of each binary block, as a
+//             link that stalls in the middle of the header
 using System;
 using System.IO;
 using System.Net;
@@ -20,6 +22,8 @@ namespace InstrumentStub
 {
 	internal static class Program
 	{
+		private static int pause;
+
 		private static int Main(string[] args)
 		{
 			Instrument instrument = new Instrument();
@@ -38,6 +42,9 @@ namespace InstrumentStub
 					break;
 				case "--modes":
 					instrument.Modes = args[i + 1].Split(',');
+					break;
+				case "--pause":
+					pause = int.Parse(args[i + 1]);
 					break;
 				default:
 					Console.Error.WriteLine("unknown option " + args[i]);
@@ -67,7 +74,13 @@ namespace InstrumentStub
 				while ((line = reader.ReadLine()) != null)
 				{
 					byte[] reply = instrument.Answer(line.Trim());
-					if (reply != null)
+					if (reply != null && pause > 0 && reply.Length > 3 && reply[0] == '#')
+					{
+						stream.Write(reply, 0, 2);
+						System.Threading.Thread.Sleep(pause);
+						stream.Write(reply, 2, reply.Length - 2);
+					}
+					else if (reply != null)
 					{
 						stream.Write(reply, 0, reply.Length);
 					}
