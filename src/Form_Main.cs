@@ -841,6 +841,12 @@ namespace ST5600PCapp
 			if (DataType == DATA_TYPE.DATA_ALL)
 			{
 				comm.SendQueryMsg(Command.Replace(",X", ",I"), 5000L, false);
+				// Each further quantity must come as a block of the voltage's length.
+				if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (array2.Length + 1) * 4)
+				{
+					MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
+					return;
+				}
 				for (int j = 4; j < comm.BinDataPoint.Length; j += 4)
 				{
 					array[0] = comm.BinDataPoint[j];
@@ -852,6 +858,11 @@ namespace ST5600PCapp
 				if (Contain_R)
 				{
 					comm.SendQueryMsg(Command.Replace(",X", ",R"), 5000L, false);
+					if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (array2.Length + 1) * 4)
+					{
+						MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
+						return;
+					}
 					for (int k = 4; k < comm.BinDataPoint.Length; k += 4)
 					{
 						array[0] = comm.BinDataPoint[k];
@@ -1032,9 +1043,11 @@ namespace ST5600PCapp
 				}
 				catch
 				{
-					// A failed append retries the same row, and no retry limit is applied.
-					n--;
-					continue;
+					// A failed append stops the download; the rows written so far stay in the file.
+					Load_Enabled();
+					Pgb_Convert.Value = 0;
+					MessageBox.Show(Properties.Resources.Msg_AccessFail, Properties.Resources.Msg_Error);
+					return;
 				}
 				if (n % 10000 == 0 && n != 0)
 				{
@@ -1109,7 +1122,7 @@ namespace ST5600PCapp
 				Cursor.Current = Cursors.Default;
 				return;
 			}
-			FileStream output = new FileStream(saveFileDialog.FileName, FileMode.CreateNew, FileAccess.Write);
+			FileStream output = new FileStream(saveFileDialog.FileName, FileMode.Create, FileAccess.Write);
 			BinaryWriter binaryWriter = new BinaryWriter(output);
 			Save_Enabled();
 			for (int i = 0; i < comm.BinDataPoint.Length; i++)
@@ -1154,7 +1167,8 @@ namespace ST5600PCapp
 
 		private void File_Tbx_BinaryFile_DragEnter(object sender, DragEventArgs e)
 		{
-			e.Effect = DragDropEffects.Copy;
+			// Only files are taken; plain text and the like are refused.
+			e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
 		}
 
 		private void File_Btn_Browse_Click(object sender, EventArgs e)
@@ -1475,6 +1489,12 @@ namespace ST5600PCapp
 					if ((mode != "W" && mode != "IR" && mode != "BDV") || (meas != "WAVEFORM" && meas != "TREND"))
 					{
 						MessageBox.Show(Properties.Resources.Msg_Data, Properties.Resources.Msg_Error);
+						return;
+					}
+					// A file shorter than its count says is refused, rather than filled out with zeros.
+					if (fileStream.Length < 12L + 4L * num * (flag ? 3 : 2))
+					{
+						MessageBox.Show(Properties.Resources.Msg_File_1 + "\r\n" + Properties.Resources.Msg_File_2_2, Properties.Resources.Msg_Error);
 						return;
 					}
 					Cursor.Current = Cursors.WaitCursor;

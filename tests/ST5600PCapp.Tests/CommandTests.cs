@@ -12,6 +12,11 @@ namespace ST5600PCapp.Tests
 	{
 		private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
+		/// <summary>
+		/// The serial port that Connected links to the stand-in and connects through; null: LAN.
+		/// </summary>
+		private string serial;
+
 		public CommandTests()
 		{
 			Directory.CreateDirectory(folder);
@@ -23,16 +28,21 @@ namespace ST5600PCapp.Tests
 		}
 
 		/// <summary>
-		/// Runs act on a new main window connected over LAN to an instrument stand-in.
+		/// Runs act on a new main window connected over LAN (or serial) to an instrument stand-in.
 		/// </summary>
-		private static T Connected<T>(string options, Func<Form_Main, T> act)
+		private T Connected<T>(string options, Func<Form_Main, T> act)
 		{
 			using (Instrument instrument = new Instrument(options))
 			using (Form_Main form = new Form_Main())
 			{
-				Properties.Settings.Default.Interface = 1;
+				Properties.Settings.Default.Interface = serial == null ? 1 : 2;
 				Properties.Settings.Default.LAN_IP = "127.0.0.1";
 				Properties.Settings.Default.LAN_Port = instrument.Port.ToString();
+				if (serial != null)
+				{
+					Properties.Settings.Default.RS_Port = serial;
+					instrument.Bridge(serial);
+				}
 				form.Show();
 				Assert.Empty(UI.Run(() => UI.Click(form, "IF_Btn_Connect")));
 				return act(form);
@@ -87,8 +97,47 @@ namespace ST5600PCapp.Tests
 		}
 
 		[Fact]
+		public void DownloadStopsWhenTheFileCannotBeWritten()
+		{
+			string path = Path.Combine(folder, "held.csv");
+			FileStream held = null;
+			System.Threading.Timer release = null;
+			List<string> messages;
+			// Once the header is written, another program holds the file for 3 s.
+			using (Timer other = new Timer { Interval = 1 })
+			{
+				other.Tick += (s, e) =>
+				{
+					if (held == null && File.Exists(path))
+					{
+						held = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+						release = new System.Threading.Timer(_ => held.Dispose(), null, 3000, -1);
+					}
+				};
+				other.Start();
+				messages = Press("", "Command_Btn_Convert", "held.csv", 0, 0, 0, 1, 0);
+			}
+			release.Dispose();
+			held.Dispose();
+			Assert.Equal(new[] { Properties.Resources.Msg_AccessFail }, messages);
+		}
+
+		[Theory]
+		[InlineData(false, "Msg_AccessErr")]
+		[InlineData(true, "Msg_Communicate")]
+		public void DownloadEndsWhenTheHeaderStalls(bool overSerial, string message)
+		{
+			// The stand-in stops for 7 s after "#n" of the block; the program waits 5 s.
+			serial = overSerial ? Path.Combine(folder, "ttyST") : null;
+			List<string> messages = Press("--pause 7000", "Command_Btn_Convert", "stalled.csv", 0, 0, 0, 1, 0);
+			Assert.Equal(Properties.Resources.ResourceManager.GetString(message), messages.Last());
+		}
+
+		[Fact]
 		public void ScreenIsSavedAsAnImage()
 		{
+			// An older file of that name is overwritten.
+			File.WriteAllText(Path.Combine(folder, "screen.png"), "old");
 			List<string> messages = Press("", "Screen_Btn_Save", "screen.png", 2);
 			Assert.Equal(new[] { Properties.Resources.Msg_Success }, messages);
 			using (Image image = Image.FromFile(Path.Combine(folder, "screen.png")))

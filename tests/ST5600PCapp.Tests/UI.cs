@@ -80,11 +80,16 @@ namespace ST5600PCapp.Tests
 		}
 
 		/// <summary>
-		/// Answers an open or save dialog with the file name, or cancels it when that is null.
+		/// Answers an open or save dialog with the file name, or cancels it when that is null; a save
+		/// dialog takes the name as if the user had confirmed overwriting the file.
 		/// </summary>
 		public static void AnswerFile(Form form, string fileName)
 		{
 			FileDialog dialog = Get<FileDialog>(form, "owner");
+			if (dialog is SaveFileDialog)
+			{
+				((SaveFileDialog)dialog).OverwritePrompt = false;
+			}
 			if (fileName == null)
 			{
 				Get<Button>(dialog, "cancelButton").PerformClick();
