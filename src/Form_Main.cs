@@ -46,8 +46,8 @@ namespace ST5600PCapp
 		}
 
 		/// <summary>
-		/// Values 1 to 36 equal the type code in binary waveform files; Convert_File switches on
-		/// the raw number.
+		/// Values 1 to 36 equal the type code in binary waveform files, which Convert_File switches
+		/// on.
 		/// </summary>
 		private enum WAVE_TYPE
 		{
@@ -208,21 +208,21 @@ namespace ST5600PCapp
 		{
 			// Values 0 to 4 follow the LANGUAGE order and are written back by Save_Setting. Any
 			// other value checks no item, so Save_Setting later stores 0 (AUTO).
-			switch (Properties.Settings.Default.Language)
+			switch ((LANGUAGE)Properties.Settings.Default.Language)
 			{
-			case 0:
+			case LANGUAGE.AUTO:
 				Menu_System_Language_Auto.Checked = true;
 				break;
-			case 1:
+			case LANGUAGE.JAPANESE:
 				Menu_System_Language_Japanese.Checked = true;
 				break;
-			case 2:
+			case LANGUAGE.ENGLISH:
 				Menu_System_Language_English.Checked = true;
 				break;
-			case 3:
+			case LANGUAGE.KOREAN:
 				Menu_System_Language_Korean.Checked = true;
 				break;
-			case 4:
+			case LANGUAGE.CHINESE:
 				Menu_System_Language_Chinese.Checked = true;
 				break;
 			}
@@ -242,23 +242,23 @@ namespace ST5600PCapp
 		{
 			if (Menu_System_Language_Japanese.Checked)
 			{
-				Properties.Settings.Default.Language = 1;
+				Properties.Settings.Default.Language = (int)LANGUAGE.JAPANESE;
 			}
 			else if (Menu_System_Language_English.Checked)
 			{
-				Properties.Settings.Default.Language = 2;
+				Properties.Settings.Default.Language = (int)LANGUAGE.ENGLISH;
 			}
 			else if (Menu_System_Language_Korean.Checked)
 			{
-				Properties.Settings.Default.Language = 3;
+				Properties.Settings.Default.Language = (int)LANGUAGE.KOREAN;
 			}
 			else if (Menu_System_Language_Chinese.Checked)
 			{
-				Properties.Settings.Default.Language = 4;
+				Properties.Settings.Default.Language = (int)LANGUAGE.CHINESE;
 			}
 			else
 			{
-				Properties.Settings.Default.Language = 0;
+				Properties.Settings.Default.Language = (int)LANGUAGE.AUTO;
 			}
 			Properties.Settings.Default.WaveType = Command_Cbx_WaveType.SelectedIndex;
 			Properties.Settings.Default.DataType = Command_Cbx_DataType.SelectedIndex;
@@ -899,15 +899,15 @@ namespace ST5600PCapp
 					comm.RcvMsg = comm.RcvMsg.Replace(":SYSTEM:MEASURE:SPEED ", "");
 					if (comm.RcvMsg == "FAST")
 					{
-						num3 = 20;
+						num3 = (int)SPEED_TYPE.SPEED_20;
 					}
 					else if (comm.RcvMsg == "FAST2")
 					{
-						num3 = 10;
+						num3 = (int)SPEED_TYPE.SPEED_10;
 					}
 					else
 					{
-						num3 = 100;
+						num3 = (int)SPEED_TYPE.SPEED_100;
 					}
 				}
 			}
@@ -1300,190 +1300,190 @@ namespace ST5600PCapp
 					// Type codes 1 to 36 follow the WAVE_TYPE numbering. An unknown code leaves
 					// mode empty, and the check below rejects it. Only IR trend (4, 33, 34) sets
 					// flag, which adds the third R block.
-					switch (BitConverter.ToUInt32(array, 4))
+					switch ((WAVE_TYPE)BitConverter.ToUInt32(array, 4))
 					{
-					case 1u:
+					case WAVE_TYPE.W_WAVEFORM_2:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 2;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_2;
 						break;
-					case 2u:
+					case WAVE_TYPE.W_TREND_100:
 						mode = "W";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 100;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_100;
 						break;
-					case 3u:
+					case WAVE_TYPE.IR_WAVEFORM_2:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 2;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_2;
 						break;
-					case 4u:
+					case WAVE_TYPE.IR_TREND_100:
 						mode = "IR";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 100;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_100;
 						flag = true;
 						break;
-					case 5u:
+					case WAVE_TYPE.BDV_WAVEFORM_2:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 2;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_2;
 						break;
-					case 6u:
+					case WAVE_TYPE.BDV_TREND_100:
 						mode = "BDV";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 100;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_100;
 						break;
-					case 7u:
+					case WAVE_TYPE.W_WAVEFORM_4:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 4;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_4;
 						break;
-					case 8u:
+					case WAVE_TYPE.W_WAVEFORM_8:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 8;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_8;
 						break;
-					case 9u:
+					case WAVE_TYPE.W_WAVEFORM_16:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 16;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_16;
 						break;
-					case 10u:
+					case WAVE_TYPE.W_WAVEFORM_32:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 32;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_32;
 						break;
-					case 11u:
+					case WAVE_TYPE.W_WAVEFORM_64:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 64;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_64;
 						break;
-					case 12u:
+					case WAVE_TYPE.W_WAVEFORM_128:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 128;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_128;
 						break;
-					case 13u:
+					case WAVE_TYPE.W_WAVEFORM_256:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 256;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_256;
 						break;
-					case 14u:
+					case WAVE_TYPE.W_WAVEFORM_512:
 						mode = "W";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 512;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_512;
 						break;
-					case 15u:
+					case WAVE_TYPE.IR_WAVEFORM_4:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 4;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_4;
 						break;
-					case 16u:
+					case WAVE_TYPE.IR_WAVEFORM_8:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 8;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_8;
 						break;
-					case 17u:
+					case WAVE_TYPE.IR_WAVEFORM_16:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 16;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_16;
 						break;
-					case 18u:
+					case WAVE_TYPE.IR_WAVEFORM_32:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 32;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_32;
 						break;
-					case 19u:
+					case WAVE_TYPE.IR_WAVEFORM_64:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 64;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_64;
 						break;
-					case 20u:
+					case WAVE_TYPE.IR_WAVEFORM_128:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 128;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_128;
 						break;
-					case 21u:
+					case WAVE_TYPE.IR_WAVEFORM_256:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 256;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_256;
 						break;
-					case 22u:
+					case WAVE_TYPE.IR_WAVEFORM_512:
 						mode = "IR";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 512;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_512;
 						break;
-					case 23u:
+					case WAVE_TYPE.BDV_WAVEFORM_4:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 4;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_4;
 						break;
-					case 24u:
+					case WAVE_TYPE.BDV_WAVEFORM_8:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 8;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_8;
 						break;
-					case 25u:
+					case WAVE_TYPE.BDV_WAVEFORM_16:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 16;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_16;
 						break;
-					case 26u:
+					case WAVE_TYPE.BDV_WAVEFORM_32:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 32;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_32;
 						break;
-					case 27u:
+					case WAVE_TYPE.BDV_WAVEFORM_64:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 64;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_64;
 						break;
-					case 28u:
+					case WAVE_TYPE.BDV_WAVEFORM_128:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 128;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_128;
 						break;
-					case 29u:
+					case WAVE_TYPE.BDV_WAVEFORM_256:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 256;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_256;
 						break;
-					case 30u:
+					case WAVE_TYPE.BDV_WAVEFORM_512:
 						mode = "BDV";
 						meas = "WAVEFORM";
-						measSpeed_Sampling = 512;
+						measSpeed_Sampling = (int)SAMPLING_TYPE.SAMPLING_512;
 						break;
-					case 31u:
+					case WAVE_TYPE.W_TREND_20:
 						mode = "W";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 20;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_20;
 						break;
-					case 32u:
+					case WAVE_TYPE.W_TREND_10:
 						mode = "W";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 10;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_10;
 						break;
-					case 33u:
+					case WAVE_TYPE.IR_TREND_20:
 						mode = "IR";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 20;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_20;
 						flag = true;
 						break;
-					case 34u:
+					case WAVE_TYPE.IR_TREND_10:
 						mode = "IR";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 10;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_10;
 						flag = true;
 						break;
-					case 35u:
+					case WAVE_TYPE.BDV_TREND_20:
 						mode = "BDV";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 20;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_20;
 						break;
-					case 36u:
+					case WAVE_TYPE.BDV_TREND_10:
 						mode = "BDV";
 						meas = "TREND";
-						measSpeed_Sampling_Fast = 10;
+						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_10;
 						break;
 					}
 					if ((mode != "W" && mode != "IR" && mode != "BDV") || (meas != "WAVEFORM" && meas != "TREND"))
