@@ -140,7 +140,7 @@ namespace ST5600PCapp
 			// localized texts only from the culture current at that moment.
 			Load_Language();
 			InitializeComponent();
-			base.MaximizeBox = false;
+			MaximizeBox = false;
 			Load_Setting();
 			// The argument is true for the disconnected state. That enables Connect and disables
 			// Disconnect and the command and screen groups.
@@ -149,9 +149,8 @@ namespace ST5600PCapp
 
 		private void Load_Language()
 		{
-			LANGUAGE language = (LANGUAGE)Properties.Settings.Default.Language;
 			CultureInfo cultureInfo;
-			switch (language)
+			switch ((LANGUAGE)Properties.Settings.Default.Language)
 			{
 			case LANGUAGE.AUTO:
 			{
@@ -338,25 +337,25 @@ namespace ST5600PCapp
 			Close();
 		}
 
-		private void Menu_Lanugage_Changed(LANGUAGE param)
+		private void Menu_Lanugage_Changed(LANGUAGE language)
 		{
 			// This is skipped until the form is visible. Changing CurrentUICulture does not
 			// relabel this form; only forms built afterwards use it. The saved choice is written
 			// from the check marks on closing.
-			if (!base.Visible)
+			if (!Visible)
 			{
 				return;
 			}
-			bool @checked = false;
-			bool checked2 = false;
-			bool checked3 = false;
-			bool checked4 = false;
-			bool checked5 = false;
-			switch (param)
+			bool autoChecked = false;
+			bool japaneseChecked = false;
+			bool englishChecked = false;
+			bool koreanChecked = false;
+			bool chineseChecked = false;
+			switch (language)
 			{
 			case LANGUAGE.AUTO:
 			{
-				@checked = true;
+				autoChecked = true;
 				string name = CultureInfo.CurrentCulture.Name;
 				if (name.Contains("ja"))
 				{
@@ -377,27 +376,27 @@ namespace ST5600PCapp
 				break;
 			}
 			case LANGUAGE.JAPANESE:
-				checked2 = true;
+				japaneseChecked = true;
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ja");
 				break;
 			case LANGUAGE.ENGLISH:
-				checked3 = true;
+				englishChecked = true;
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
 				break;
 			case LANGUAGE.KOREAN:
-				checked4 = true;
+				koreanChecked = true;
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ko");
 				break;
 			case LANGUAGE.CHINESE:
-				checked5 = true;
+				chineseChecked = true;
 				Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh");
 				break;
 			}
-			Menu_System_Language_Auto.Checked = @checked;
-			Menu_System_Language_Japanese.Checked = checked2;
-			Menu_System_Language_English.Checked = checked3;
-			Menu_System_Language_Korean.Checked = checked4;
-			Menu_System_Language_Chinese.Checked = checked5;
+			Menu_System_Language_Auto.Checked = autoChecked;
+			Menu_System_Language_Japanese.Checked = japaneseChecked;
+			Menu_System_Language_English.Checked = englishChecked;
+			Menu_System_Language_Korean.Checked = koreanChecked;
+			Menu_System_Language_Chinese.Checked = chineseChecked;
 			MessageBox.Show(Properties.Resources.Msg_Language);
 		}
 
@@ -445,12 +444,12 @@ namespace ST5600PCapp
 		{
 			// The path is built from the working directory, not the executable's folder. Example:
 			// "<cwd>//en//Manual_en.txt". Process.Start opens it with the associated program.
-			string text = Environment.CurrentDirectory;
-			text = text + "//" + Manual_Language;
-			text = text + "//Manual_" + Manual_Language + ".txt";
+			string path = Environment.CurrentDirectory;
+			path = path + "//" + Manual_Language;
+			path = path + "//Manual_" + Manual_Language + ".txt";
 			try
 			{
-				System.Diagnostics.Process.Start(text);
+				System.Diagnostics.Process.Start(path);
 			}
 			catch
 			{
@@ -468,10 +467,9 @@ namespace ST5600PCapp
 		{
 			CONNECT_RESULT result = CONNECT_RESULT.SUCCESS;
 			Cursor.Current = Cursors.WaitCursor;
-			INTERFACE iNTERFACE = (INTERFACE)Properties.Settings.Default.Interface;
 			try
 			{
-				switch (iNTERFACE)
+				switch ((INTERFACE)Properties.Settings.Default.Interface)
 				{
 				case INTERFACE.USB:
 					if (Properties.Settings.Default.USB_Port == "")
@@ -511,25 +509,24 @@ namespace ST5600PCapp
 					else
 					{
 						comm = new RS_USB();
-						string str;
-						int rS_Baud = Properties.Settings.Default.RS_Baud;
+						string baudRate;
 						// Index 0, or any value not listed, uses 9600.
-						switch (rS_Baud)
+						switch (Properties.Settings.Default.RS_Baud)
 						{
 						default:
-							str = "9600";
+							baudRate = "9600";
 							break;
 						case 1:
-							str = "19200";
+							baudRate = "19200";
 							break;
 						case 2:
-							str = "38400";
+							baudRate = "38400";
 							break;
 						case 3:
-							str = "57600";
+							baudRate = "57600";
 							break;
 						}
-						if (!comm.Connect(Properties.Settings.Default.RS_Port, str))
+						if (!comm.Connect(Properties.Settings.Default.RS_Port, baudRate))
 						{
 							result = CONNECT_RESULT.FAIL_CONNECT;
 						}
@@ -545,13 +542,7 @@ namespace ST5600PCapp
 					else
 					{
 						comm = new GPIB_NI();
-						Communication communication = comm;
-						// rS_Baud is reused here only as an int temporary for the board and then
-						// the address.
-						int rS_Baud = Properties.Settings.Default.GPIB_Board;
-						string address = rS_Baud.ToString();
-						rS_Baud = Properties.Settings.Default.GPIB_Address;
-						if (!communication.Connect(address, rS_Baud.ToString()))
+						if (!comm.Connect(Properties.Settings.Default.GPIB_Board.ToString(), Properties.Settings.Default.GPIB_Address.ToString()))
 						{
 							result = CONNECT_RESULT.FAIL_CONNECT;
 						}
@@ -630,10 +621,10 @@ namespace ST5600PCapp
 			// These checks rely on the combo item text containing "Waveform", "ALL", or a leading
 			// "W", "IR" or "BDV" in every localized resource. Renaming items changes which
 			// controls are enabled and which commands are built.
-			bool flag = Command_Cbx_WaveType.Text.Contains("Waveform");
-			Command_Cbx_WaveNum.Enabled = flag;
-			Command_Cbx_Thinning.Enabled = flag;
-			if (flag && !Command_Cbx_Thinning.Text.Contains("ALL"))
+			bool isWaveform = Command_Cbx_WaveType.Text.Contains("Waveform");
+			Command_Cbx_WaveNum.Enabled = isWaveform;
+			Command_Cbx_Thinning.Enabled = isWaveform;
+			if (isWaveform && !Command_Cbx_Thinning.Text.Contains("ALL"))
 			{
 				Command_Cbx_ThinType.Enabled = true;
 			}
@@ -645,13 +636,12 @@ namespace ST5600PCapp
 
 		private void Command_Cbx_Thinning_TextChanged(object sender, EventArgs e)
 		{
-			bool enabled = !Command_Cbx_Thinning.Text.Contains("ALL");
-			Command_Cbx_ThinType.Enabled = enabled;
+			Command_Cbx_ThinType.Enabled = !Command_Cbx_Thinning.Text.Contains("ALL");
 		}
 
 		private void Command_Btn_Convert_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string command = "";
 			bool contain_R = false;
 			DATA_TYPE dataType = DATA_TYPE.DATA_NULL;
 			// R data exists only for IR trend (wave type index 3); data type index 2 is R. Wave
@@ -664,41 +654,41 @@ namespace ST5600PCapp
 			switch (Command_Cbx_WaveType.SelectedIndex)
 			{
 			case 0:
-				text = ":FETCh:MEASure:WITHstand:BINary? WAVeform";
+				command = ":FETCh:MEASure:WITHstand:BINary? WAVeform";
 				break;
 			case 1:
-				text = ":FETCh:MEASure:WITHstand:BINary? TRENd";
+				command = ":FETCh:MEASure:WITHstand:BINary? TRENd";
 				break;
 			case 2:
-				text = ":FETCh:MEASure:INSulation:BINary? WAVeform";
+				command = ":FETCh:MEASure:INSulation:BINary? WAVeform";
 				break;
 			case 3:
-				text = ":FETCh:MEASure:INSulation:BINary? TRENd";
+				command = ":FETCh:MEASure:INSulation:BINary? TRENd";
 				contain_R = true;
 				break;
 			case 4:
-				text = ":FETCh:MEASure:BDV:BINary? WAVeform";
+				command = ":FETCh:MEASure:BDV:BINary? WAVeform";
 				break;
 			case 5:
-				text = ":FETCh:MEASure:BDV:BINary? TRENd";
+				command = ":FETCh:MEASure:BDV:BINary? TRENd";
 				break;
 			}
 			switch (Command_Cbx_DataType.SelectedIndex)
 			{
 			case 0:
-				text += ",V";
+				command += ",V";
 				dataType = DATA_TYPE.DATA_V;
 				break;
 			case 1:
-				text += ",I";
+				command += ",I";
 				dataType = DATA_TYPE.DATA_I;
 				break;
 			case 2:
-				text += ",R";
+				command += ",R";
 				dataType = DATA_TYPE.DATA_R;
 				break;
 			case 3:
-				text += ",X";
+				command += ",X";
 				dataType = DATA_TYPE.DATA_ALL;
 				break;
 			}
@@ -712,17 +702,17 @@ namespace ST5600PCapp
 			// WAVeform,V,<num>,<thinning>".
 			if (Command_Cbx_WaveType.Text.Contains("Waveform"))
 			{
-				text = text + "," + Command_Cbx_WaveNum.Text;
+				command = command + "," + Command_Cbx_WaveNum.Text;
 			}
 			if (Command_Cbx_WaveType.Text.Contains("Waveform"))
 			{
-				text = text + "," + Command_Cbx_Thinning.Text;
-				if (text.EndsWith("ms"))
+				command = command + "," + Command_Cbx_Thinning.Text;
+				if (command.EndsWith("ms"))
 				{
-					text = text.Substring(0, text.Length - 2);
+					command = command.Substring(0, command.Length - 2);
 				}
 			}
-			if (text == "")
+			if (command == "")
 			{
 				MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 				return;
@@ -731,21 +721,20 @@ namespace ST5600PCapp
 			// enabled.
 			if (Command_Cbx_WaveType.Text.Contains("Waveform") && !Command_Cbx_Thinning.Text.Contains("ALL"))
 			{
-				text = text + "," + Command_Cbx_ThinType.Text;
+				command = command + "," + Command_Cbx_ThinType.Text;
 			}
-			Convert_Command(text, dataType, contain_R);
+			Convert_Command(command, dataType, contain_R);
 			Cursor.Current = Cursors.Default;
 		}
 
 		private void Convert_Command(string Command, DATA_TYPE DataType, bool Contain_R)
 		{
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
-			DateTime now = DateTime.Now;
 			saveFileDialog.InitialDirectory = "C:/";
 			saveFileDialog.Title = Properties.Resources.Msg_Browse_Title;
 			saveFileDialog.Filter = "CSV " + Properties.Resources.Msg_Browse_File + "(.csv)|*.csv|" + Properties.Resources.Msg_Browse_AllFile + "|*.*";
 			saveFileDialog.DefaultExt = "csv";
-			saveFileDialog.FileName = now.ToString("yyMMdd_HHmmss");
+			saveFileDialog.FileName = DateTime.Now.ToString("yyMMdd_HHmmss");
 			saveFileDialog.AddExtension = true;
 			if (saveFileDialog.ShowDialog() != DialogResult.OK)
 			{
@@ -757,31 +746,31 @@ namespace ST5600PCapp
 				MessageBox.Show(Properties.Resources.Msg_Csv_1 + "\r\n" + Properties.Resources.Msg_Csv_2, Properties.Resources.Msg_Error);
 				return;
 			}
-			string text = "";
+			string mode = "";
 			// The mode comes from the combo text prefix, and it must be one of the three the
 			// instrument accepts.
 			if (Command_Cbx_WaveType.Text.StartsWith("W"))
 			{
-				text = "W";
+				mode = "W";
 			}
 			else if (Command_Cbx_WaveType.Text.StartsWith("IR"))
 			{
-				text = "IR";
+				mode = "IR";
 			}
 			else if (Command_Cbx_WaveType.Text.StartsWith("BDV"))
 			{
-				text = "BDV";
+				mode = "BDV";
 			}
-			if (text == "")
+			if (mode == "")
 			{
 				MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 				return;
 			}
 			// The mode is set and then read back. The reply is accepted bare ("W") or with its
 			// header (":MODE W"). Any other reply stops the download before data is fetched.
-			comm.SendMsg(":MODE " + text);
+			comm.SendMsg(":MODE " + mode);
 			comm.SendQueryMsg(":MODE?", 3000L, false);
-			if (comm.RcvMsg != text && comm.RcvMsg != ":MODE " + text)
+			if (comm.RcvMsg != mode && comm.RcvMsg != ":MODE " + mode)
 			{
 				MessageBox.Show(Properties.Resources.Msg_Mode, Properties.Resources.Msg_Error);
 				return;
@@ -815,67 +804,67 @@ namespace ST5600PCapp
 				MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 				return;
 			}
-			byte[] array = new byte[4];
+			byte[] bytes = new byte[4];
 			// Reply layout: a uint32 count, then that many float32 values, read in machine byte
 			// order. Example: a 4004-byte reply gives 1000 rows, so the leading count must be 1000
 			// or the data is rejected.
-			string[] array2 = new string[comm.BinDataPoint.Length / 4 - 1];
-			array[0] = comm.BinDataPoint[0];
-			array[1] = comm.BinDataPoint[1];
-			array[2] = comm.BinDataPoint[2];
-			array[3] = comm.BinDataPoint[3];
-			uint num = BitConverter.ToUInt32(array, 0);
-			if (array2.Length != num)
+			string[] rows = new string[comm.BinDataPoint.Length / 4 - 1];
+			bytes[0] = comm.BinDataPoint[0];
+			bytes[1] = comm.BinDataPoint[1];
+			bytes[2] = comm.BinDataPoint[2];
+			bytes[3] = comm.BinDataPoint[3];
+			uint count = BitConverter.ToUInt32(bytes, 0);
+			if (rows.Length != count)
 			{
 				MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 				return;
 			}
 			for (int i = 4; i < comm.BinDataPoint.Length; i += 4)
 			{
-				array[0] = comm.BinDataPoint[i];
-				array[1] = comm.BinDataPoint[i + 1];
-				array[2] = comm.BinDataPoint[i + 2];
-				array[3] = comm.BinDataPoint[i + 3];
-				array2[i / 4 - 1] = BitConverter.ToSingle(array, 0).ToString();
+				bytes[0] = comm.BinDataPoint[i];
+				bytes[1] = comm.BinDataPoint[i + 1];
+				bytes[2] = comm.BinDataPoint[i + 2];
+				bytes[3] = comm.BinDataPoint[i + 3];
+				rows[i / 4 - 1] = BitConverter.ToSingle(bytes, 0).ToString();
 			}
 			if (DataType == DATA_TYPE.DATA_ALL)
 			{
 				comm.SendQueryMsg(Command.Replace(",X", ",I"), 5000L, false);
 				// Each further quantity must come as a block of the voltage's length.
-				if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (array2.Length + 1) * 4)
+				if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (rows.Length + 1) * 4)
 				{
 					MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 					return;
 				}
 				for (int j = 4; j < comm.BinDataPoint.Length; j += 4)
 				{
-					array[0] = comm.BinDataPoint[j];
-					array[1] = comm.BinDataPoint[j + 1];
-					array[2] = comm.BinDataPoint[j + 2];
-					array[3] = comm.BinDataPoint[j + 3];
-					array2[j / 4 - 1] += ("," + BitConverter.ToSingle(array, 0).ToString());
+					bytes[0] = comm.BinDataPoint[j];
+					bytes[1] = comm.BinDataPoint[j + 1];
+					bytes[2] = comm.BinDataPoint[j + 2];
+					bytes[3] = comm.BinDataPoint[j + 3];
+					rows[j / 4 - 1] += ("," + BitConverter.ToSingle(bytes, 0).ToString());
 				}
 				if (Contain_R)
 				{
 					comm.SendQueryMsg(Command.Replace(",X", ",R"), 5000L, false);
-					if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (array2.Length + 1) * 4)
+					if (comm.RcvMsg != "<binary>" || comm.BinDataPoint.Length != (rows.Length + 1) * 4)
 					{
 						MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 						return;
 					}
 					for (int k = 4; k < comm.BinDataPoint.Length; k += 4)
 					{
-						array[0] = comm.BinDataPoint[k];
-						array[1] = comm.BinDataPoint[k + 1];
-						array[2] = comm.BinDataPoint[k + 2];
-						array[3] = comm.BinDataPoint[k + 3];
-						array2[k / 4 - 1] += ("," + BitConverter.ToSingle(array, 0).ToString());
+						bytes[0] = comm.BinDataPoint[k];
+						bytes[1] = comm.BinDataPoint[k + 1];
+						bytes[2] = comm.BinDataPoint[k + 2];
+						bytes[3] = comm.BinDataPoint[k + 3];
+						rows[k / 4 - 1] += ("," + BitConverter.ToSingle(bytes, 0).ToString());
 					}
 				}
 			}
-			bool flag = false;
-			double num2 = 0.0;
-			int num3 = 0;
+			bool lengthRead = false;
+			double sampling = 0.0;
+			int measSpeed = 0;
 			if (Command.Contains("WAVeform"))
 			{
 				// The header prefix is stripped, and the value is multiplied by 4 for the SAMPLING
@@ -883,31 +872,31 @@ namespace ST5600PCapp
 				comm.SendQueryMsg(":SYSTem:WAVeform:LENGth?", 3000L, true);
 				if (comm.RcvMsg != "TIMEOUT")
 				{
-					flag = true;
+					lengthRead = true;
 					comm.RcvMsg = comm.RcvMsg.Replace(":SYSTEM:WAVEFORM:LENGTH ", "");
-					num2 = double.Parse(comm.RcvMsg) * 4.0;
+					sampling = double.Parse(comm.RcvMsg) * 4.0;
 				}
 			}
 			else
 			{
 				// FAST gives 20 and FAST2 gives 10; any other reply gives 100. On timeout the
 				// value stays 0. A waveform whose length query times out also falls through to
-				// "MEAS SPEED,0,ms", because flag stays false.
+				// "MEAS SPEED,0,ms", because lengthRead stays false.
 				comm.SendQueryMsg(":SYSTem:MEASure:SPEed?", 3000L, true);
 				if (comm.RcvMsg != "TIMEOUT")
 				{
 					comm.RcvMsg = comm.RcvMsg.Replace(":SYSTEM:MEASURE:SPEED ", "");
 					if (comm.RcvMsg == "FAST")
 					{
-						num3 = (int)SPEED_TYPE.SPEED_20;
+						measSpeed = (int)SPEED_TYPE.SPEED_20;
 					}
 					else if (comm.RcvMsg == "FAST2")
 					{
-						num3 = (int)SPEED_TYPE.SPEED_10;
+						measSpeed = (int)SPEED_TYPE.SPEED_10;
 					}
 					else
 					{
-						num3 = (int)SPEED_TYPE.SPEED_100;
+						measSpeed = (int)SPEED_TYPE.SPEED_100;
 					}
 				}
 			}
@@ -919,80 +908,80 @@ namespace ST5600PCapp
 			case 0:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,W\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			case 1:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,W\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "TREND," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "TREND," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			case 2:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,IR\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			case 3:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,IR\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "TREND," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "TREND," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			case 4:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,BDV\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "WAVEFORM," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			case 5:
 				File.AppendAllText(saveFileDialog.FileName, "MODE,BDV\r\n", Encoding.Default);
 				File.AppendAllText(saveFileDialog.FileName, "\r\n", Encoding.Default);
-				if (flag)
+				if (lengthRead)
 				{
-					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + num2 + ",us\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "SAMPLING," + sampling + ",us\r\n", Encoding.Default);
 				}
 				else
 				{
-					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + num3 + ",ms\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, "MEAS SPEED," + measSpeed + ",ms\r\n", Encoding.Default);
 				}
-				File.AppendAllText(saveFileDialog.FileName, "TREND," + array2.Length + "\r\n", Encoding.Default);
+				File.AppendAllText(saveFileDialog.FileName, "TREND," + rows.Length + "\r\n", Encoding.Default);
 				break;
 			}
 			switch (DataType)
@@ -1020,26 +1009,26 @@ namespace ST5600PCapp
 			switch (DataType)
 			{
 			case DATA_TYPE.DATA_I:
-				for (int l = 0; l < array2.Length; l++)
+				for (int l = 0; l < rows.Length; l++)
 				{
-					array2[l] = "," + array2[l];
+					rows[l] = "," + rows[l];
 				}
 				break;
 			case DATA_TYPE.DATA_R:
-				for (int m = 0; m < array2.Length; m++)
+				for (int m = 0; m < rows.Length; m++)
 				{
-					array2[m] = ",," + array2[m];
+					rows[m] = ",," + rows[m];
 				}
 				break;
 			}
 			// Controls are disabled before the write loop, because DoEvents inside it would
 			// otherwise let other handlers run.
 			Save_Enabled();
-			for (int n = 0; n < array2.Length; n++)
+			for (int n = 0; n < rows.Length; n++)
 			{
 				try
 				{
-					File.AppendAllText(saveFileDialog.FileName, array2[n] + "\r\n", Encoding.Default);
+					File.AppendAllText(saveFileDialog.FileName, rows[n] + "\r\n", Encoding.Default);
 				}
 				catch
 				{
@@ -1053,7 +1042,7 @@ namespace ST5600PCapp
 				{
 					// Integer steps: with 50000 rows the bar reads 20, 40, 60, 80. With 35000
 					// rows, 100/3 = 33, so it reads 33, 66, 99 before being set to 100.
-					Pgb_Convert.Value = 100 / (array2.Length / 10000) * (n / 10000);
+					Pgb_Convert.Value = 100 / (rows.Length / 10000) * (n / 10000);
 					Application.DoEvents();
 					Cursor.Current = Cursors.WaitCursor;
 				}
@@ -1066,40 +1055,38 @@ namespace ST5600PCapp
 
 		private void Screen_Btn_Save_Click(object sender, EventArgs e)
 		{
-			string text = "";
-			string text2 = "";
-			int selectedIndex = Screen_Cbx_FileType.SelectedIndex;
-			switch (selectedIndex)
+			string command = "";
+			string extension = "";
+			switch (Screen_Cbx_FileType.SelectedIndex)
 			{
 			case 0:
-				text += ":HCOPy:SDUMp:DATA? BMPColor";
-				text2 = "bmp";
+				command += ":HCOPy:SDUMp:DATA? BMPColor";
+				extension = "bmp";
 				break;
 			case 1:
-				text += ":HCOPy:SDUMp:DATA? BMPMono";
-				text2 = "bmp";
+				command += ":HCOPy:SDUMp:DATA? BMPMono";
+				extension = "bmp";
 				break;
 			case 2:
-				text += ":HCOPy:SDUMp:DATA? PNGColor";
-				text2 = "png";
+				command += ":HCOPy:SDUMp:DATA? PNGColor";
+				extension = "png";
 				break;
 			case 3:
-				text += ":HCOPy:SDUMp:DATA? PNGMono";
-				text2 = "png";
+				command += ":HCOPy:SDUMp:DATA? PNGMono";
+				extension = "png";
 				break;
 			}
-			if (text == "" || text2 == "")
+			if (command == "" || extension == "")
 			{
 				MessageBox.Show(Properties.Resources.Msg_AccessErr, Properties.Resources.Msg_Error);
 				return;
 			}
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
-			DateTime now = DateTime.Now;
 			saveFileDialog.InitialDirectory = "C:/";
 			saveFileDialog.Title = Properties.Resources.Msg_Browse_Title;
-			saveFileDialog.Filter = text2.ToUpper() + " " + Properties.Resources.Msg_Browse_File + "(." + text2 + ")|*." + text2 + "|" + Properties.Resources.Msg_Browse_AllFile + "|*.*";
-			saveFileDialog.DefaultExt = text2;
-			saveFileDialog.FileName = now.ToString("yyMMdd_HHmmss");
+			saveFileDialog.Filter = extension.ToUpper() + " " + Properties.Resources.Msg_Browse_File + "(." + extension + ")|*." + extension + "|" + Properties.Resources.Msg_Browse_AllFile + "|*.*";
+			saveFileDialog.DefaultExt = extension;
+			saveFileDialog.FileName = DateTime.Now.ToString("yyMMdd_HHmmss");
 			saveFileDialog.AddExtension = true;
 			if (saveFileDialog.ShowDialog() != DialogResult.OK)
 			{
@@ -1107,13 +1094,13 @@ namespace ST5600PCapp
 			}
 			// This extension check is case-sensitive. The CSV check in Convert_Command lower-cases
 			// the name first.
-			if (!saveFileDialog.FileName.EndsWith("." + text2))
+			if (!saveFileDialog.FileName.EndsWith("." + extension))
 			{
 				MessageBox.Show(Properties.Resources.Msg_Format, Properties.Resources.Msg_Error);
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			comm.SendQueryMsg(text, 5000L, false);
+			comm.SendQueryMsg(command, 5000L, false);
 			// The screen data is accepted only when RcvMsg is "<binary>". The bytes in
 			// BinDataPoint are then written unchanged.
 			if (comm.RcvMsg != "<binary>")
@@ -1146,22 +1133,21 @@ namespace ST5600PCapp
 
 		private void File_Tbx_BinaryFile_DragDrop(object sender, DragEventArgs e)
 		{
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
+			string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
 			// Only one dropped file is accepted. The extension check ignores case.
-			if (array.Length > 1)
+			if (files.Length > 1)
 			{
 				MessageBox.Show(Properties.Resources.Msg_OnlyOne, Properties.Resources.Msg_Error);
 				return;
 			}
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string file in files)
 			{
-				if (!text.ToUpper().EndsWith(".IWV") && !text.ToUpper().EndsWith(".TWV"))
+				if (!file.ToUpper().EndsWith(".IWV") && !file.ToUpper().EndsWith(".TWV"))
 				{
 					MessageBox.Show(Properties.Resources.Msg_File_1 + "\r\n" + Properties.Resources.Msg_File_2, Properties.Resources.Msg_Error);
 					break;
 				}
-				File_Tbx_FilePath.Text = text;
+				File_Tbx_FilePath.Text = file;
 			}
 		}
 
@@ -1187,15 +1173,14 @@ namespace ST5600PCapp
 					MessageBox.Show(Properties.Resources.Msg_OnlyOne, Properties.Resources.Msg_Error);
 					return;
 				}
-				string[] fileNames = openFileDialog.FileNames;
-				foreach (string text in fileNames)
+				foreach (string fileName in openFileDialog.FileNames)
 				{
-					if (!text.ToUpper().EndsWith(".IWV") && !text.ToUpper().EndsWith(".TWV"))
+					if (!fileName.ToUpper().EndsWith(".IWV") && !fileName.ToUpper().EndsWith(".TWV"))
 					{
 						MessageBox.Show(Properties.Resources.Msg_File_1 + "\r\n" + Properties.Resources.Msg_File_2, Properties.Resources.Msg_Error);
 						break;
 					}
-					File_Tbx_FilePath.Text = text;
+					File_Tbx_FilePath.Text = fileName;
 				}
 			}
 		}
@@ -1205,7 +1190,6 @@ namespace ST5600PCapp
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			try
 			{
-				DateTime now = DateTime.Now;
 				saveFileDialog.InitialDirectory = "C:/";
 				saveFileDialog.Title = Properties.Resources.Msg_Browse_Title;
 				saveFileDialog.Filter = "CSV " + Properties.Resources.Msg_Browse_File + "(.csv)|*.csv|" + Properties.Resources.Msg_Browse_AllFile + "|*.*";
@@ -1224,7 +1208,7 @@ namespace ST5600PCapp
 				}
 				else
 				{
-					saveFileDialog.FileName = now.ToString("yyMMdd_HHmmss");
+					saveFileDialog.FileName = DateTime.Now.ToString("yyMMdd_HHmmss");
 				}
 				if (File_Tbx_FilePath.Text.ToUpper().EndsWith(".IWV"))
 				{
@@ -1281,26 +1265,26 @@ namespace ST5600PCapp
 			using (FileStream fileStream = new FileStream(openFileName, FileMode.Open, FileAccess.Read))
 			using (StreamWriter streamWriter = new StreamWriter(saveFileName, append: false, Encoding.Default))
 			{
-				byte[] array = new byte[12];
-				fileStream.Read(array, 0, array.Length);
-				int num = BitConverter.ToInt32(array, 0);
+				byte[] buffer = new byte[12];
+				fileStream.Read(buffer, 0, buffer.Length);
+				int count = BitConverter.ToInt32(buffer, 0);
 				// A negative count shows an error and returns normally. The output CSV has already
 				// been created empty by the StreamWriter.
-				if (num < 0)
+				if (count < 0)
 				{
 					MessageBox.Show(Properties.Resources.Msg_File_1 + "\r\n" + Properties.Resources.Msg_File_2_2, Properties.Resources.Msg_Error);
 				}
 				else
 				{
-					bool flag = false;
+					bool contain_R = false;
 					string mode = "";
 					string meas = "";
 					int measSpeed_Sampling = 0;
 					int measSpeed_Sampling_Fast = 0;
-					// Type codes 1 to 36 follow the WAVE_TYPE numbering. An unknown code leaves
+					// Type codes 1 to 36 are the WAVE_TYPE values. An unknown code leaves
 					// mode empty, and the check below rejects it. Only IR trend (4, 33, 34) sets
-					// flag, which adds the third R block.
-					switch ((WAVE_TYPE)BitConverter.ToUInt32(array, 4))
+					// contain_R, which adds the third R block.
+					switch ((WAVE_TYPE)BitConverter.ToUInt32(buffer, 4))
 					{
 					case WAVE_TYPE.W_WAVEFORM_2:
 						mode = "W";
@@ -1321,7 +1305,7 @@ namespace ST5600PCapp
 						mode = "IR";
 						meas = "TREND";
 						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_100;
-						flag = true;
+						contain_R = true;
 						break;
 					case WAVE_TYPE.BDV_WAVEFORM_2:
 						mode = "BDV";
@@ -1467,13 +1451,13 @@ namespace ST5600PCapp
 						mode = "IR";
 						meas = "TREND";
 						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_20;
-						flag = true;
+						contain_R = true;
 						break;
 					case WAVE_TYPE.IR_TREND_10:
 						mode = "IR";
 						meas = "TREND";
 						measSpeed_Sampling_Fast = (int)SPEED_TYPE.SPEED_10;
-						flag = true;
+						contain_R = true;
 						break;
 					case WAVE_TYPE.BDV_TREND_20:
 						mode = "BDV";
@@ -1492,7 +1476,7 @@ namespace ST5600PCapp
 						return;
 					}
 					// A file shorter than its count says is refused, rather than filled out with zeros.
-					if (fileStream.Length < 12L + 4L * num * (flag ? 3 : 2))
+					if (fileStream.Length < 12L + 4L * count * (contain_R ? 3 : 2))
 					{
 						MessageBox.Show(Properties.Resources.Msg_File_1 + "\r\n" + Properties.Resources.Msg_File_2_2, Properties.Resources.Msg_Error);
 						return;
@@ -1500,18 +1484,18 @@ namespace ST5600PCapp
 					Cursor.Current = Cursors.WaitCursor;
 					// The header buffer is reused for each data block. A count of 0 writes only
 					// the header lines.
-					Array.Resize(ref array, num * 4);
-					float[] array2 = new float[num];
-					float[] array3 = new float[num];
-					float[] array4 = new float[num];
-					fileStream.Read(array, 0, num * 4);
-					Buffer.BlockCopy(array, 0, array2, 0, num * 4);
-					fileStream.Read(array, 0, num * 4);
-					Buffer.BlockCopy(array, 0, array3, 0, num * 4);
-					if (flag)
+					Array.Resize(ref buffer, count * 4);
+					float[] voltage = new float[count];
+					float[] current = new float[count];
+					float[] resistance = new float[count];
+					fileStream.Read(buffer, 0, count * 4);
+					Buffer.BlockCopy(buffer, 0, voltage, 0, count * 4);
+					fileStream.Read(buffer, 0, count * 4);
+					Buffer.BlockCopy(buffer, 0, current, 0, count * 4);
+					if (contain_R)
 					{
-						fileStream.Read(array, 0, num * 4);
-						Buffer.BlockCopy(array, 0, array4, 0, num * 4);
+						fileStream.Read(buffer, 0, count * 4);
+						Buffer.BlockCopy(buffer, 0, resistance, 0, count * 4);
 					}
 					// Controls are disabled only after all blocks are read, before writing starts.
 					Save_Enabled();
@@ -1525,8 +1509,8 @@ namespace ST5600PCapp
 					{
 						streamWriter.Write("MEAS SPEED," + measSpeed_Sampling_Fast + ",ms\r\n");
 					}
-					streamWriter.Write(meas + "," + num + "\r\n");
-					if (flag)
+					streamWriter.Write(meas + "," + count + "\r\n");
+					if (contain_R)
 					{
 						streamWriter.Write("VOLTAGE,CURRENT,RESISTANCE\r\n");
 					}
@@ -1534,14 +1518,14 @@ namespace ST5600PCapp
 					{
 						streamWriter.Write("VOLTAGE,CURRENT\r\n");
 					}
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < count; i++)
 					{
 						// Data rows end with "\n", while the header lines above end with "\r\n".
-						string value = (!flag) ? $"{array2[i]:G},{array3[i]:G}\n" : $"{array2[i]:G},{array3[i]:G},{array4[i]:G}\n";
+						string value = (!contain_R) ? $"{voltage[i]:G},{current[i]:G}\n" : $"{voltage[i]:G},{current[i]:G},{resistance[i]:G}\n";
 						streamWriter.Write(value);
 						if (i % 10000 == 0 && i != 0)
 						{
-							Pgb_Convert.Value = 100 / (num / 10000) * (i / 10000);
+							Pgb_Convert.Value = 100 / (count / 10000) * (i / 10000);
 							Application.DoEvents();
 							Cursor.Current = Cursors.WaitCursor;
 						}
