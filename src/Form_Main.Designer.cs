@@ -179,7 +179,7 @@ namespace ST5600PCapp
 				resources.GetString("Command_Cbx_Thinning.Items6")
 			});
 			this.Command_Cbx_Thinning.Name = "Command_Cbx_Thinning";
-			this.Command_Cbx_Thinning.SelectedIndexChanged += new System.EventHandler(this.Command_Cbx_Thinning_TextChanged);
+			this.Command_Cbx_Thinning.SelectedIndexChanged += new System.EventHandler(this.Command_Cbx_Thinning_SelectedIndexChanged);
 			resources.ApplyResources(this.Command_Lab_Thinning, "Command_Lab_Thinning");
 			this.Command_Lab_Thinning.Name = "Command_Lab_Thinning";
 			resources.ApplyResources(this.Command_Cbx_WaveNum, "Command_Cbx_WaveNum");
@@ -244,7 +244,7 @@ namespace ST5600PCapp
 				resources.GetString("Command_Cbx_WaveType.Items5")
 			});
 			this.Command_Cbx_WaveType.Name = "Command_Cbx_WaveType";
-			this.Command_Cbx_WaveType.SelectedIndexChanged += new System.EventHandler(this.Command_Cbx_WaveType_TextChanged);
+			this.Command_Cbx_WaveType.SelectedIndexChanged += new System.EventHandler(this.Command_Cbx_WaveType_SelectedIndexChanged);
 			resources.ApplyResources(this.Command_Btn_Convert, "Command_Btn_Convert");
 			this.Command_Btn_Convert.Name = "Command_Btn_Convert";
 			this.Command_Btn_Convert.UseVisualStyleBackColor = true;

@@ -616,7 +616,7 @@ namespace ST5600PCapp
 			Set_Enabled(isConnected: true);
 		}
 
-		private void Command_Cbx_WaveType_TextChanged(object sender, EventArgs e)
+		private void Command_Cbx_WaveType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// These checks rely on the combo item text containing "Waveform", "ALL", or a leading
 			// "W", "IR" or "BDV" in every localized resource. Renaming items changes which
@@ -634,7 +634,7 @@ namespace ST5600PCapp
 			}
 		}
 
-		private void Command_Cbx_Thinning_TextChanged(object sender, EventArgs e)
+		private void Command_Cbx_Thinning_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			Command_Cbx_ThinType.Enabled = !Command_Cbx_Thinning.Text.Contains("ALL");
 		}
