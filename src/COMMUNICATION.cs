@@ -10,9 +10,9 @@ namespace ST5600PCapp
 
 		public virtual bool Connect(string val1, string Val2) { return false; }
 		public virtual bool Disconnect() { return false; }
-		public virtual bool SendMsg(string val1) { return false; }
-		public virtual bool ReceiveMsg(long val1, bool NoTIMEOUT) { return false; }
-		public virtual bool SendQueryMsg(string val1, long Val2, bool NoTIMEOUT = false) { return false; }
-		public virtual bool RecieveBinMsg(long Val2) { return false; }
+		public virtual bool SendMsg(string SndMsg) { return false; }
+		public virtual bool ReceiveMsg(long timeout_ms, bool NoTIMEOUT) { return false; }
+		public virtual bool SendQueryMsg(string SndMsg, long timeout_ms, bool NoTIMEOUT = false) { return false; }
+		public virtual bool ReceiveBinMsg(long timeout_ms) { return false; }
 	}
 }

@@ -337,7 +337,7 @@ namespace ST5600PCapp
 			Close();
 		}
 
-		private void Menu_Lanugage_Changed(LANGUAGE language)
+		private void Menu_Language_Changed(LANGUAGE language)
 		{
 			// This is skipped until the form is visible. Changing CurrentUICulture does not
 			// relabel this form; only forms built afterwards use it. The saved choice is written
@@ -404,7 +404,7 @@ namespace ST5600PCapp
 		{
 			if (!Menu_System_Language_Auto.Checked)
 			{
-				Menu_Lanugage_Changed(LANGUAGE.AUTO);
+				Menu_Language_Changed(LANGUAGE.AUTO);
 			}
 		}
 
@@ -412,7 +412,7 @@ namespace ST5600PCapp
 		{
 			if (!Menu_System_Language_Japanese.Checked)
 			{
-				Menu_Lanugage_Changed(LANGUAGE.JAPANESE);
+				Menu_Language_Changed(LANGUAGE.JAPANESE);
 			}
 		}
 
@@ -420,7 +420,7 @@ namespace ST5600PCapp
 		{
 			if (!Menu_System_Language_English.Checked)
 			{
-				Menu_Lanugage_Changed(LANGUAGE.ENGLISH);
+				Menu_Language_Changed(LANGUAGE.ENGLISH);
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace ST5600PCapp
 		{
 			if (!Menu_System_Language_Korean.Checked)
 			{
-				Menu_Lanugage_Changed(LANGUAGE.KOREAN);
+				Menu_Language_Changed(LANGUAGE.KOREAN);
 			}
 		}
 
@@ -436,7 +436,7 @@ namespace ST5600PCapp
 		{
 			if (!Menu_System_Language_Chinese.Checked)
 			{
-				Menu_Lanugage_Changed(LANGUAGE.CHINESE);
+				Menu_Language_Changed(LANGUAGE.CHINESE);
 			}
 		}
 

@@ -218,7 +218,7 @@ namespace ST5600PCapp
                 if ((SndMsg.ToUpper().StartsWith(":FETCH:MEASURE:")) && (SndMsg.ToUpper().Contains(":BINARY?")) ||
                     SndMsg.ToUpper().StartsWith(":HCOPY:SDUMP:DATA?"))
                 {
-                    Success = RecieveBinMsg(timeout_ms);
+                    Success = ReceiveBinMsg(timeout_ms);
                 }
                 else if (SndMsg.Contains("?"))
                 {
@@ -237,7 +237,7 @@ namespace ST5600PCapp
         /// </summary>
         /// <param name="timeout_ms">Timeout[ms]</param>
         //*******************************************************
-        public override bool RecieveBinMsg(long timeout_ms)
+        public override bool ReceiveBinMsg(long timeout_ms)
         {
             bool Success = false;
             byte[] rbyte = new byte[10];
